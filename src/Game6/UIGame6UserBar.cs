@@ -100,6 +100,7 @@ namespace Game6
         {
             SoundManager.GetInstance().PlayBtnSE(LocManager.GetInstance().GetText(CSoundSeName.SevenPoker_CLICK));
             UIGame6Root.GetInstance().DoSaveAsBet();
+            AfterClick();
         }
 
         void HandleFlodEvent()
