@@ -8,8 +8,8 @@ namespace DG.Tweening
 {
     public class Tween
     {
-        static readonly List<Tween> sPlaying = new List<Tween>();
-        static TweenRunner sRunner;
+        static readonly List<Tween> mPlaying = new List<Tween>();
+        static TweenRunner mRunner;
 
         readonly Transform mTarget;
         readonly float mEndValue;
@@ -27,10 +27,10 @@ namespace DG.Tweening
             mTarget = target;
             mEndValue = endValue;
             mDuration = duration;
-            sPlaying.Add(this);
-            if (sRunner == null)
+            mPlaying.Add(this);
+            if (mRunner == null)
             {
-                sRunner = new GameObject("DOTween").AddComponent<TweenRunner>();
+                mRunner = new GameObject("DOTween").AddComponent<TweenRunner>();
             }
         }
 
@@ -49,7 +49,7 @@ namespace DG.Tweening
         // With complete the target jumps to the end value and OnComplete runs; without, it stays where it is.
         public void Kill(bool complete = false)
         {
-            if (!sPlaying.Remove(this))
+            if (!mPlaying.Remove(this))
             {
                 return;
             }
@@ -62,9 +62,9 @@ namespace DG.Tweening
 
         internal static void UpdateAll(float deltaTime)
         {
-            foreach (Tween tween in sPlaying.ToArray())
+            foreach (Tween tween in mPlaying.ToArray())
             {
-                if (sPlaying.Contains(tween))
+                if (mPlaying.Contains(tween))
                 {
                     tween.Step(deltaTime * tween.timeScale);
                 }

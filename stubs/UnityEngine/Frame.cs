@@ -7,15 +7,15 @@ namespace UnityEngine
 {
     public static class Frame
     {
-        static readonly List<MonoBehaviour> sBehaviours = new List<MonoBehaviour>();
-        static readonly List<GameObject> sDestroyed = new List<GameObject>();
+        static readonly List<MonoBehaviour> mBehaviours = new List<MonoBehaviour>();
+        static readonly List<GameObject> mDestroyed = new List<GameObject>();
 
         public static void Run(float seconds)
         {
             Time.deltaTime = seconds;
             Time.realtimeSinceStartup += seconds;
 
-            MonoBehaviour[] behaviours = sBehaviours.ToArray();
+            MonoBehaviour[] behaviours = mBehaviours.ToArray();
             foreach (MonoBehaviour behaviour in behaviours.Where(b => !b.started && b.gameObject.activeInHierarchy))
             {
                 behaviour.started = true;
@@ -30,8 +30,8 @@ namespace UnityEngine
                 behaviour.StepCoroutines();
             }
 
-            GameObject[] destroyed = sDestroyed.ToArray();
-            sDestroyed.Clear();
+            GameObject[] destroyed = mDestroyed.ToArray();
+            mDestroyed.Clear();
             foreach (GameObject obj in destroyed)
             {
                 obj.DestroyNow();
@@ -40,19 +40,19 @@ namespace UnityEngine
 
         internal static void Add(MonoBehaviour behaviour)
         {
-            sBehaviours.Add(behaviour);
+            mBehaviours.Add(behaviour);
         }
 
         internal static void Remove(MonoBehaviour behaviour)
         {
-            sBehaviours.Remove(behaviour);
+            mBehaviours.Remove(behaviour);
         }
 
         internal static void Destroy(GameObject obj)
         {
-            if (!sDestroyed.Contains(obj))
+            if (!mDestroyed.Contains(obj))
             {
-                sDestroyed.Add(obj);
+                mDestroyed.Add(obj);
             }
         }
     }
