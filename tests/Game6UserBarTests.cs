@@ -120,6 +120,8 @@ namespace Games.Tests
         public void SaveSendsTheSaveAndDimsBothButtonsForOneSecond()
         {
             int saves = Game6Server.GetInstance().SaveAsBetCount;
+            // Save mode cancels a reveal still pending from ShowBet.
+            mScene.Bar.ShowBet();
             mScene.Bar.ShowSaveButton();
             Assert.Equal("Save", Label(mScene.Bet));
             Assert.Equal(0.5f, Alpha(mScene.Fold));

@@ -155,6 +155,8 @@ namespace Game6
         public void ShowSaveButton()
         {
             mBetButton.GetComponentInChildren<Text>().text = LocManager.GetInstance().GetText(CString.KEY_GAME6_BUTTON_SAVE);
+            // Cancels a reveal still pending from ShowBet, which would put the bet handler back.
+            WillShowBetTime = -1;
             // Save mode: only the bet button, relabelled as save, is clickable. Fold is dimmed.
             ShowBetFoldButton(false, false, true, false);
             // Must run after ShowBetFoldButton, which clears the listeners; this installs the save
