@@ -334,6 +334,12 @@ namespace Game6
             {
                 for (int i = 0; i < targetGo.Length; i++)
                 {
+                    // A running tween would otherwise move the button back after this snap.
+                    if (mButtonFlyDic.ContainsKey(targetGo[i].name))
+                    {
+                        mButtonFlyDic[targetGo[i].name].Kill();
+                        mButtonFlyDic.Remove(targetGo[i].name);
+                    }
                     targetGo[i].transform.localPosition = new Vector3(targetOffset, targetGo[i].transform.localPosition.y);
                 }
             }
@@ -570,6 +576,7 @@ namespace Game6
 
         private void OnDestroy()
         {
+            StopAllTween(false);
             RemoveButtonListener();
             DestoryGameObject();
         }
