@@ -28,14 +28,14 @@ namespace Game6
         /// <summary>
         /// True when the seat holds at least count chips.
         /// </summary>
-        public bool CheckGine6MyUserSGCount(int count)
+        public bool CheckGame6MyUserSGCount(int count)
         {
             return Game6Server.GetInstance().MyUserSGCount >= count;
         }
 
-        public bool CheckGine6MyUserFold(int count)
+        public bool CheckGame6MyUserFold(int count)
         {
-            return CheckGine6MyUserSGCount(count);
+            return CheckGame6MyUserSGCount(count);
         }
 
         public void ShowNoChipsTooltip(string text)

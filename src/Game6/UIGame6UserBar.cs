@@ -60,7 +60,7 @@ namespace Game6
 
         Coroutine ShowBetBtnCor;
         delegate void OnCompleteDo();
-        event OnCompleteDo onCompletDo;
+        event OnCompleteDo onCompleteDo;
 
         void AddButtonListener()
         {
@@ -85,7 +85,7 @@ namespace Game6
         {
             // The bet sound plays only when the check on 5 passes; otherwise the no-chips tooltip
             // is shown.
-            if (UIGame6Root.GetInstance().CheckGine6MyUserSGCount(5))
+            if (UIGame6Root.GetInstance().CheckGame6MyUserSGCount(5))
             {
                 SoundManager.GetInstance().PlayBtnSE(LocManager.GetInstance().GetText(CSoundSeName.SevenPoker_GAME_BET));
             }
@@ -103,10 +103,10 @@ namespace Game6
             AfterClick();
         }
 
-        void HandleFlodEvent()
+        void HandleFoldEvent()
         {
             // A failed fold check also shows the no-chips tooltip.
-            if (UIGame6Root.GetInstance().CheckGine6MyUserFold(1))
+            if (UIGame6Root.GetInstance().CheckGame6MyUserFold(1))
             {
                 SoundManager.GetInstance().PlayBtnSE(LocManager.GetInstance().GetText(CSoundSeName.SevenPoker_GAME_FOLD));
             }
@@ -208,19 +208,19 @@ namespace Game6
 
             if (showType == 1)
             {
-                DoButtonLocalMovexX(0, isTween, 0, mConvertButton.gameObject);
-                DoButtonLocalMovexX(-mOffsetCount, isTween, 0, mCoinInButton.gameObject, mCoinOutButton.gameObject);
+                DoButtonLocalMoveX(0, isTween, 0, mConvertButton.gameObject);
+                DoButtonLocalMoveX(-mOffsetCount, isTween, 0, mCoinInButton.gameObject, mCoinOutButton.gameObject);
             }
             else if (showType == 2)
             {
 
-                DoButtonLocalMovexX(-mOffsetCount, isTween, 0, mConvertButton.gameObject);
-                DoButtonLocalMovexX(0, isTween, 0, mCoinInButton.gameObject, mCoinOutButton.gameObject);
+                DoButtonLocalMoveX(-mOffsetCount, isTween, 0, mConvertButton.gameObject);
+                DoButtonLocalMoveX(0, isTween, 0, mCoinInButton.gameObject, mCoinOutButton.gameObject);
             }
             else if(showType == 3)
             {
-                DoButtonLocalMovexX(-mOffsetCount, isTween, 0, mConvertButton.gameObject);
-                DoButtonLocalMovexX(0, isTween, 0, mCoinInButton.gameObject, mCoinOutButton.gameObject);
+                DoButtonLocalMoveX(-mOffsetCount, isTween, 0, mConvertButton.gameObject);
+                DoButtonLocalMoveX(0, isTween, 0, mCoinInButton.gameObject, mCoinOutButton.gameObject);
                 // Deactivated after the move call, so in a tween coin out is skipped and keeps its
                 // old position.
                 mCoinOutButton.gameObject.SetActive(false);
@@ -228,7 +228,7 @@ namespace Game6
             else //隱藏 
             {
                 // The hide case always snaps with no tween so the buttons reset at once.
-                DoButtonLocalMovexX(0, false, 0, mConvertButton.gameObject, mCoinInButton.gameObject, mCoinOutButton.gameObject);
+                DoButtonLocalMoveX(0, false, 0, mConvertButton.gameObject, mCoinInButton.gameObject, mCoinOutButton.gameObject);
             }
         }
 
@@ -274,7 +274,7 @@ namespace Game6
             mBetButton.GetComponentInChildren<Text>().text = LocManager.GetInstance().GetText(CString.KEY_GAME6_BUTTON_BET);
         }
 
-        void DoButtonLocalMovexX(float targetOffset, bool isTween, float fDelayTime, params GameObject[] targetGo)
+        void DoButtonLocalMoveX(float targetOffset, bool isTween, float fDelayTime, params GameObject[] targetGo)
         {
             mButtonFlyDic = mButtonFlyDic != null ? mButtonFlyDic : new Dictionary<string, Tween>();
             Tween tempTween = null;
@@ -461,7 +461,7 @@ namespace Game6
                 }
                 if (IsShowFold)
                 {
-                    mFoldButton.onClick.AddListener(HandleFlodEvent);
+                    mFoldButton.onClick.AddListener(HandleFoldEvent);
                 }
 
                 Color c = mBetButton.GetComponent<Image>().color;
@@ -527,13 +527,13 @@ namespace Game6
             }
         }
 
-        private void DestoryAnimator()
+        private void DestroyAnimator()
         {
             mBetAni = null;
             mFoldAni = null;
         }
 
-        void DestoryGameObject()
+        void DestroyGameObject()
         {
             mCoinBtnRoot = null;
             mBetFoldRoot = null;
@@ -549,7 +549,7 @@ namespace Game6
             mBetButton.onClick.RemoveAllListeners();
             mBetButton = null;
 
-            mFoldButton.onClick.RemoveListener(HandleFlodEvent);
+            mFoldButton.onClick.RemoveListener(HandleFoldEvent);
             mFoldButton = null;
 
             mConvertButton.onClick.RemoveListener(HandleConvertEvent);
@@ -578,7 +578,7 @@ namespace Game6
         {
             StopAllTween(false);
             RemoveButtonListener();
-            DestoryGameObject();
+            DestroyGameObject();
         }
     }
 }
