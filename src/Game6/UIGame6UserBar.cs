@@ -433,11 +433,6 @@ namespace Game6
             IsShowBet = isShowBet;
             IsShowFold = isShowFold;
 
-            float x = 0f;
-
-            // x is computed but not used below; isShutDown only dims the buttons.
-            x = isShutDown ? mOffsetCount : 0;
-
             if (isShutDown)
             {
                 Color c = mBetButton.GetComponent<Image>().color;
