@@ -221,8 +221,8 @@ namespace Game6
             {
                 DoButtonLocalMoveX(-mOffsetCount, isTween, 0, mConvertButton.gameObject);
                 DoButtonLocalMoveX(0, isTween, 0, mCoinInButton.gameObject, mCoinOutButton.gameObject);
-                // Deactivated after the move call, so in a tween coin out is skipped and keeps its
-                // old position.
+                // Hidden after the move call, so in a tween coin out still flies to 0 while
+                // hidden.
                 mCoinOutButton.gameObject.SetActive(false);
             }
             else //隱藏 
@@ -318,8 +318,8 @@ namespace Game6
                     // e.g. a 0.6 s setting plays in 0.1 s.
                     tempTween.timeScale = 6f;
 
-                    // The key was removed only if it already existed and was killed, so this
-                    // branch overwrites the null placeholder left above.
+                    // A killed tween left a null placeholder under its key above; this branch
+                    // overwrites it.
                     if (mButtonFlyDic.ContainsKey(targetGo[i].name))
                     {
                         mButtonFlyDic[targetGo[i].name] = tempTween;
